@@ -21,14 +21,8 @@ namespace wininfo.Tests
             TextWriter console = Console.Out;
             StringWriter output = new StringWriter();
             Console.SetOut(output);
-            try
-            {
-                Assembly.Load("wininfo").EntryPoint.Invoke(null, null);
-            }
-            finally
-            {
-                Console.SetOut(console);
-            }
+            Assembly.Load("wininfo").EntryPoint.Invoke(null, null);
+            Console.SetOut(console);
             return output.ToString().Split(new[] { Environment.NewLine }, StringSplitOptions.None);
         }
 
