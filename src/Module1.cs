@@ -32,9 +32,9 @@ namespace wininfo
             Console.WriteLine("System root: " + My.MyProject.Computer.Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\Windows NT\CurrentVersion", "SystemRoot", null));
             Console.WriteLine("Owner: " + My.MyProject.Computer.Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\Windows NT\CurrentVersion", "RegisteredOwner", null));
             Console.WriteLine("Organization: " + OrgName);
-            // IntPtr.Size gives the pointer width of this process, not of Windows. A 32-bit
-            // process on 64-bit Windows gets 4 and prints x86.
-            int x86 = IntPtr.Size;
+            // A 64-bit Windows counts as 8 even when this process is 32-bit; else the pointer
+            // width of this process.
+            int x86 = Environment.Is64BitOperatingSystem ? 8 : IntPtr.Size;
             if ((x86)  == Conversions.ToInteger("4"))
             {
                 Console.WriteLine("System architecture: x86");
