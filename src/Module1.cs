@@ -34,12 +34,12 @@ namespace wininfo
             Console.WriteLine("Organization: " + OrgName);
             // A 64-bit Windows counts as 8 even when this process is 32-bit; else the pointer
             // width of this process.
-            int x86 = Environment.Is64BitOperatingSystem ? 8 : IntPtr.Size;
-            if ((x86)  == Conversions.ToInteger("4"))
+            int pointerSize = Environment.Is64BitOperatingSystem ? 8 : IntPtr.Size;
+            if ((pointerSize)  == Conversions.ToInteger("4"))
             {
                 Console.WriteLine("System architecture: x86");
             }
-            else if ((x86) == Conversions.ToInteger("8"))
+            else if ((pointerSize) == Conversions.ToInteger("8"))
             {
                 Console.WriteLine("System architecture: x64");
             }
