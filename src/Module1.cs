@@ -35,11 +35,11 @@ namespace wininfo
             // A 64-bit Windows counts as 8 even when this process is 32-bit; else the pointer
             // width of this process.
             int pointerSize = Environment.Is64BitOperatingSystem ? 8 : IntPtr.Size;
-            if ((pointerSize)  == Conversions.ToInteger("4"))
+            if (pointerSize == 4)
             {
                 Console.WriteLine("System architecture: x86");
             }
-            else if ((pointerSize) == Conversions.ToInteger("8"))
+            else if (pointerSize == 8)
             {
                 Console.WriteLine("System architecture: x64");
             }
